@@ -101,60 +101,62 @@ namespace MMTool
                 }
                 // Connects to the management group on each call, so a wrong server name surfaces
                 // as an exception caught below.
-                ManagementGroup mg = new ManagementGroup(newmanagementserver);
-                MessageBox.Show("Creating a maintenance window for computer " + newserver);
-
-
-                // Matches classes by display name, so several classes with the same display name
-                // are all searched.
-                string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
-                ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
-                IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
-
-                // This will be a list of objects we are going to put in maintenance mode
-                List<MonitoringObject> objectsIWantToPutInMaintenanceMode = new List<MonitoringObject>();
-                // Matches monitoring objects whose Name equals the computer name; the same
-                // computer can appear once per matched class.
-                MonitoringObjectGenericCriteria genericCriteria1 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
-                // Iterate over all the classes I care about and grab the associated managed entities
-                foreach (ManagementPackClass mpc in allEntityClassesInMG)
+                using (ManagementGroup mg = new ManagementGroup(newmanagementserver))
                 {
-                    objectsIWantToPutInMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                        genericCriteria1,
-                        mpc, ObjectQueryOptions.Default));
-                }
+                    MessageBox.Show("Creating a maintenance window for computer " + newserver);
 
-                // Now put all of our objects in maintenance mode for the requested number of minutes
-                foreach (MonitoringObject mo in objectsIWantToPutInMaintenanceMode)
-                {
-                    // An object already in maintenance keeps its existing window; its end time is
-                    // reported instead of being extended.
-                    if (!mo.InMaintenanceMode)
+
+                    // Matches classes by display name, so several classes with the same display name
+                    // are all searched.
+                    string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
+                    ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
+                    IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
+
+                    // This will be a list of objects we are going to put in maintenance mode
+                    List<MonitoringObject> objectsIWantToPutInMaintenanceMode = new List<MonitoringObject>();
+                    // Matches monitoring objects whose Name equals the computer name; the same
+                    // computer can appear once per matched class.
+                    MonitoringObjectGenericCriteria genericCriteria1 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    // Iterate over all the classes I care about and grab the associated managed entities
+                    foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
-                        DateTime startTime = (DateTime.UtcNow);
-                        // The end is computed from a second clock read, so it can be a few
-                        // milliseconds past startTime plus the requested minutes.
-                        DateTime endTime = (DateTime.UtcNow).AddMinutes((double)newminutes);
-                        string comment = (newdescription);
-
-                        // Recursive traversal also puts the object's contained objects into
-                        // maintenance.
-                        mo.ScheduleMaintenanceMode(startTime, endTime, maintenanceModeCategory, comment, TraversalDepth.Recursive);
-                        // Only the last object's message survives the loop, so with several
-                        // matches the box shows one result. For example, 30.6 minutes is shown as
-                        // 31.
-                        newreturn = mo.DisplayName + " set in maintenance mode for " + Math.Round((double)newminutes, 0).ToString() + " minutes.";
-                    }
-                    else
-                    {
-                        MaintenanceWindow mw = mo.GetMaintenanceWindow();
-                        DateTime mwFinish = mw.ScheduledEndTime;
-                        // The scheduled end is stored in UTC and shown converted to local time.
-                        newreturn = mo.DisplayName + " already in maintenance mode until " + mwFinish.ToLocalTime();
-
-
+                        objectsIWantToPutInMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
+                            genericCriteria1,
+                            mpc, ObjectQueryOptions.Default));
                     }
 
+                    // Now put all of our objects in maintenance mode for the requested number of minutes
+                    foreach (MonitoringObject mo in objectsIWantToPutInMaintenanceMode)
+                    {
+                        // An object already in maintenance keeps its existing window; its end time is
+                        // reported instead of being extended.
+                        if (!mo.InMaintenanceMode)
+                        {
+                            DateTime startTime = (DateTime.UtcNow);
+                            // The end is computed from a second clock read, so it can be a few
+                            // milliseconds past startTime plus the requested minutes.
+                            DateTime endTime = (DateTime.UtcNow).AddMinutes((double)newminutes);
+                            string comment = (newdescription);
+
+                            // Recursive traversal also puts the object's contained objects into
+                            // maintenance.
+                            mo.ScheduleMaintenanceMode(startTime, endTime, maintenanceModeCategory, comment, TraversalDepth.Recursive);
+                            // Only the last object's message survives the loop, so with several
+                            // matches the box shows one result. For example, 30.6 minutes is shown as
+                            // 31.
+                            newreturn = mo.DisplayName + " set in maintenance mode for " + Math.Round((double)newminutes, 0).ToString() + " minutes.";
+                        }
+                        else
+                        {
+                            MaintenanceWindow mw = mo.GetMaintenanceWindow();
+                            DateTime mwFinish = mw.ScheduledEndTime;
+                            // The scheduled end is stored in UTC and shown converted to local time.
+                            newreturn = mo.DisplayName + " already in maintenance mode until " + mwFinish.ToLocalTime();
+
+
+                        }
+
+                    }
                 }
             }
             catch (Exception ex)
@@ -181,41 +183,43 @@ namespace MMTool
 
             try
             {
-                ManagementGroup mg = new ManagementGroup(newmanagementserver);
+                using (ManagementGroup mg = new ManagementGroup(newmanagementserver))
+                {
               
-                MessageBox.Show("Stopping maintenance mode for computer " + newserver);
+                    MessageBox.Show("Stopping maintenance mode for computer " + newserver);
                 
-                string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
-                ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
-                IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
+                    string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
+                    ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
+                    IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
 
-                // This will be a list of objects we are going to take out of maintenance mode
-                List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
-                MonitoringObjectGenericCriteria genericCriteria2 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
-                // Iterate over all the classes I care about and grab the associated managed entities
-                foreach (ManagementPackClass mpc in allEntityClassesInMG)
-                {
-                    var getObjects = mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                       genericCriteria2,
-                       mpc, ObjectQueryOptions.Default);
-                    objectsIWantToPutOutOfMaintenanceMode.AddRange(getObjects);
-                }
-                foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
-                {
-                    // Objects not in maintenance are left alone and only reported.
-                    if(mo.InMaintenanceMode)
-                    { 
-                        // Ends the window now, recursively, matching the depth used when starting
-                        // it.
-                        mo.StopMaintenanceMode(DateTime.UtcNow, TraversalDepth.Recursive);
-                        newreturn = mo.DisplayName + " set out of maintenance mode.";
-                    }
-                    else
+                    // This will be a list of objects we are going to take out of maintenance mode
+                    List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
+                    MonitoringObjectGenericCriteria genericCriteria2 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    // Iterate over all the classes I care about and grab the associated managed entities
+                    foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
-                        newreturn = mo.DisplayName + " not in maintenance mode.";
+                        var getObjects = mg.EntityObjects.GetObjectReader<MonitoringObject>(
+                           genericCriteria2,
+                           mpc, ObjectQueryOptions.Default);
+                        objectsIWantToPutOutOfMaintenanceMode.AddRange(getObjects);
+                    }
+                    foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
+                    {
+                        // Objects not in maintenance are left alone and only reported.
+                        if(mo.InMaintenanceMode)
+                        { 
+                            // Ends the window now, recursively, matching the depth used when starting
+                            // it.
+                            mo.StopMaintenanceMode(DateTime.UtcNow, TraversalDepth.Recursive);
+                            newreturn = mo.DisplayName + " set out of maintenance mode.";
+                        }
+                        else
+                        {
+                            newreturn = mo.DisplayName + " not in maintenance mode.";
+
+                        }
 
                     }
-
                 }
                 
 
@@ -242,39 +246,41 @@ namespace MMTool
         {
             try
             {
-                ManagementGroup mg = new ManagementGroup(newmanagementserver);
-
-                MessageBox.Show("Trying to get maintenance mode window for server " + newserver);
-
-                string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
-                ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
-                IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
-
-                // This will be a list of objects whose maintenance mode we are going to check
-                List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
-                MonitoringObjectGenericCriteria genericCriteria3 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
-                // Iterate over all the classes I care about and grab the associated managed entities
-                foreach (ManagementPackClass mpc in allEntityClassesInMG)
+                using (ManagementGroup mg = new ManagementGroup(newmanagementserver))
                 {
 
-                    objectsIWantToPutOutOfMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                       genericCriteria3,
-                       mpc, ObjectQueryOptions.Default));
-                }
+                    MessageBox.Show("Trying to get maintenance mode window for server " + newserver);
 
-                foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
-                {
-                    if (!mo.InMaintenanceMode)
+                    string stringCriteria = "DisplayName = '" + EscapeCriteria(newselclass) + "'";
+                    ManagementPackClassCriteria predicate = new ManagementPackClassCriteria(stringCriteria);
+                    IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
+
+                    // This will be a list of objects whose maintenance mode we are going to check
+                    List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
+                    MonitoringObjectGenericCriteria genericCriteria3 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    // Iterate over all the classes I care about and grab the associated managed entities
+                    foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
-                        newreturn = "Server " + mo.DisplayName + " is not in maintenance mode.";
+
+                        objectsIWantToPutOutOfMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
+                           genericCriteria3,
+                           mpc, ObjectQueryOptions.Default));
                     }
-                    else if (mo.InMaintenanceMode)
+
+                    foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
                     {
-                        MaintenanceWindow mw = mo.GetMaintenanceWindow();
-                        DateTime mwFinish = mw.ScheduledEndTime;
-                        newreturn = mo.DisplayName + " already in maintenance mode until " + mwFinish.ToLocalTime();
-                    }
+                        if (!mo.InMaintenanceMode)
+                        {
+                            newreturn = "Server " + mo.DisplayName + " is not in maintenance mode.";
+                        }
+                        else if (mo.InMaintenanceMode)
+                        {
+                            MaintenanceWindow mw = mo.GetMaintenanceWindow();
+                            DateTime mwFinish = mw.ScheduledEndTime;
+                            newreturn = mo.DisplayName + " already in maintenance mode until " + mwFinish.ToLocalTime();
+                        }
                     
+                    }
                 }
 
 

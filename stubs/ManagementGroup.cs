@@ -13,7 +13,7 @@ using Microsoft.EnterpriseManagement.Monitoring;
 
 namespace Microsoft.EnterpriseManagement
 {
-    public class ManagementGroup
+    public class ManagementGroup : IDisposable
     {
         private readonly string path;
         internal readonly List<MonitoringObject> Objects = new List<MonitoringObject>();
@@ -44,6 +44,11 @@ namespace Microsoft.EnterpriseManagement
         internal void Save()
         {
             File.WriteAllLines(path, Objects.Select(o => string.Join("\t", o.Fields())));
+        }
+
+        // Nothing stays open between calls: the file is read in the constructor and written by Save.
+        public void Dispose()
+        {
         }
     }
 
