@@ -132,19 +132,18 @@ namespace MMTool
                         // reported instead of being extended.
                         if (!mo.InMaintenanceMode)
                         {
-                            DateTime startTime = (DateTime.UtcNow);
+                            DateTime startTime = DateTime.UtcNow;
                             // The end is computed from a second clock read, so it can be a few
                             // milliseconds past startTime plus the requested minutes.
-                            DateTime endTime = (DateTime.UtcNow).AddMinutes((double)newminutes);
-                            string comment = (newdescription);
+                            DateTime endTime = DateTime.UtcNow.AddMinutes(newminutes);
 
                             // Recursive traversal also puts the object's contained objects into
                             // maintenance.
-                            mo.ScheduleMaintenanceMode(startTime, endTime, maintenanceModeCategory, comment, TraversalDepth.Recursive);
+                            mo.ScheduleMaintenanceMode(startTime, endTime, maintenanceModeCategory, newdescription, TraversalDepth.Recursive);
                             // Only the last object's message survives the loop, so with several
                             // matches the box shows one result. For example, 30.6 minutes is shown as
                             // 31.
-                            newreturn = mo.DisplayName + " set in maintenance mode for " + Math.Round((double)newminutes, 0).ToString() + " minutes.";
+                            newreturn = mo.DisplayName + " set in maintenance mode for " + Math.Round(newminutes, 0).ToString() + " minutes.";
                         }
                         else
                         {
