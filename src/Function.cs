@@ -197,10 +197,9 @@ namespace MMTool
                     // Iterate over all the classes I care about and grab the associated managed entities
                     foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
-                        var getObjects = mg.EntityObjects.GetObjectReader<MonitoringObject>(
+                        objectsIWantToPutOutOfMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
                            genericCriteria2,
-                           mpc, ObjectQueryOptions.Default);
-                        objectsIWantToPutOutOfMaintenanceMode.AddRange(getObjects);
+                           mpc, ObjectQueryOptions.Default));
                     }
                     foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
                     {
