@@ -116,12 +116,12 @@ namespace MMTool
                     List<MonitoringObject> objectsIWantToPutInMaintenanceMode = new List<MonitoringObject>();
                     // Matches monitoring objects whose Name equals the computer name; the same
                     // computer can appear once per matched class.
-                    MonitoringObjectGenericCriteria genericCriteria1 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    MonitoringObjectGenericCriteria genericCriteria = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
                     // Iterate over all the classes I care about and grab the associated managed entities
                     foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
                         objectsIWantToPutInMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                            genericCriteria1,
+                            genericCriteria,
                             mpc, ObjectQueryOptions.Default));
                     }
 
@@ -193,12 +193,12 @@ namespace MMTool
 
                     // This will be a list of objects we are going to take out of maintenance mode
                     List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
-                    MonitoringObjectGenericCriteria genericCriteria2 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    MonitoringObjectGenericCriteria genericCriteria = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
                     // Iterate over all the classes I care about and grab the associated managed entities
                     foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
                         objectsIWantToPutOutOfMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                           genericCriteria2,
+                           genericCriteria,
                            mpc, ObjectQueryOptions.Default));
                     }
                     foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
@@ -254,18 +254,18 @@ namespace MMTool
                     IList<ManagementPackClass> allEntityClassesInMG = mg.EntityTypes.GetClasses(predicate);
 
                     // This will be a list of objects whose maintenance mode we are going to check
-                    List<MonitoringObject> objectsIWantToPutOutOfMaintenanceMode = new List<MonitoringObject>();
-                    MonitoringObjectGenericCriteria genericCriteria3 = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
+                    List<MonitoringObject> objectsIWantToCheck = new List<MonitoringObject>();
+                    MonitoringObjectGenericCriteria genericCriteria = new MonitoringObjectGenericCriteria(string.Format("Name= '" + EscapeCriteria(newserver) + "'"));
                     // Iterate over all the classes I care about and grab the associated managed entities
                     foreach (ManagementPackClass mpc in allEntityClassesInMG)
                     {
 
-                        objectsIWantToPutOutOfMaintenanceMode.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
-                           genericCriteria3,
+                        objectsIWantToCheck.AddRange(mg.EntityObjects.GetObjectReader<MonitoringObject>(
+                           genericCriteria,
                            mpc, ObjectQueryOptions.Default));
                     }
 
-                    foreach (MonitoringObject mo in objectsIWantToPutOutOfMaintenanceMode)
+                    foreach (MonitoringObject mo in objectsIWantToCheck)
                     {
                         if (!mo.InMaintenanceMode)
                         {
